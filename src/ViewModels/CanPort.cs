@@ -5,10 +5,9 @@ using System.Text;
 using System.Windows.Controls;
 using NationalInstruments.GalriBex.ClipWizardApp.Models;
 using NationalInstruments.GalriBex.ClipWizardApp.Models.TargetModels;
-using NationalInstruments.GalriBex.ClipWizardApp.Views;
 using NationalInstruments.GalriBex.PeripheralLib.Models;
 using System;
-using NationalInstruments.GalriBex.ClipWizardApp.Localization;
+using NationalInstruments.GalriBex.PeripheralLib.Localization;
 using NationalInstruments.GalriBex.PeripheralLib.Templates;
 
 namespace NationalInstruments.GalriBex.PeripheralLib.ViewModels

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Text;
 using NationalInstruments.GalriBex.ClipWizardApp.Models;
 using NationalInstruments.GalriBex.PeripheralLib.Models;
-using NationalInstruments.GalriBex.PeripheralLib.Utilities;
 using NationalInstruments.GalriBex.PeripheralLib.Views;
 using LVResources = NationalInstruments.GalriBex.PeripheralLib.Localization.DialogStrings;
 using NationalInstruments.GalriBex.ClipWizardApp.Utilities;

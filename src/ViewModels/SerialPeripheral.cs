@@ -12,6 +12,7 @@ namespace NationalInstruments.GalriBex.PeripheralLib.ViewModels
     using NationalInstruments.GalriBex.PeripheralLib.Models;
     using NationalInstruments.GalriBex.PeripheralLib.Templates;
     using NationalInstruments.GalriBex.PeripheralLib.Views;
+    using Localization = NationalInstruments.GalriBex.PeripheralLib.Localization;
 
     /// <summary>
     /// Only the model field is a data member, so the whole port configuration round-trips through
