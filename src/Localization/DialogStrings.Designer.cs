@@ -42,6 +42,26 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Localization
             set { resourceCulture = value; }
         }
 
+        public static string CANDescription
+        {
+            get { return ResourceManager.GetString("CANDescription", resourceCulture); }
+        }
+
+        public static string CANRXSignalError
+        {
+            get { return ResourceManager.GetString("CANRXSignalError", resourceCulture); }
+        }
+
+        public static string CANTXSignalError
+        {
+            get { return ResourceManager.GetString("CANTXSignalError", resourceCulture); }
+        }
+
+        public static string CANTypeName
+        {
+            get { return ResourceManager.GetString("CANTypeName", resourceCulture); }
+        }
+
         public static string CommonDataLinesText
         {
             get { return ResourceManager.GetString("CommonDataLinesText", resourceCulture); }
