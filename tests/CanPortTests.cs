@@ -1,7 +1,9 @@
 using System.Linq;
-using NationalInstruments.GalriBex.ClipWizardApp.Models.TargetModels;
+using NationalInstruments.GalriBex.PeripheralLib.Example;
 using NationalInstruments.GalriBex.PeripheralLib.ViewModels;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace NationalInstruments.GalriBex.PeripheralLib.Tests
 {
@@ -10,18 +12,17 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Tests
         [Fact]
         public void EnabledCan1OnMyviRoutesItsPins()
         {
-            Board.Fill();
-            var target = new MyviTargetModel();
-            var port = (CanPort)new CanPort().GetPeripheralsForTarget(target, 1.0).Single();
+            Host.FillBoard();
+            var target = Host.CreateTarget("Myvi");
+            var port = (CanPort)Host.OfferPeripherals(target).Single(peripheral => peripheral.Name == "CAN1");
             port.Enabled = true;
             port.TXPinSelectorViewModel.SelectedPin = "DIO_01";
             port.RXPinSelectorViewModel.SelectedPin = "DIO_02";
 
-            Assert.Equal("CAN1", port.Name);
             Assert.Equal(string.Empty, port.WarningText);
             Assert.Equal(
                 "CAN1_rx <= DIO_02_in;\r\nDIO_01_out <= CAN1_tx;\r\nDIO_01_enable <= '1';\r\n",
-                port.GenerateVHDL(target, 1.0));
+                port.GenerateVHDL(target, Host.Version));
         }
     }
 }
