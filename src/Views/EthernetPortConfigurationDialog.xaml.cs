@@ -12,7 +12,7 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Views
         /// </summary>
         public EthernetPortConfigurationDialog()
         {
-            // This loads the empty XAML layout; the control has no content of its own.
+            // This loads the XAML layout: the reserved pin list and the two LED pin selectors.
             this.InitializeComponent();
         }
     }
