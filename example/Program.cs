@@ -1,6 +1,7 @@
 // The start: plays the host wizard (see Host.cs), applies each argument as the configuration
 // dialogs' bindings would, and prints what each enabled peripheral generates.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using NationalInstruments.GalriBex.ClipWizardApp.Models;
@@ -59,7 +60,7 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Example
         /// Sets Peripheral.Property=Value; a pin selector gets the value as its selected pin.
         /// Returns an error text, or null on success.
         /// </summary>
-        private static string Apply(System.Collections.Generic.IEnumerable<IPeripheral> peripherals, string setting)
+        private static string Apply(IEnumerable<IPeripheral> peripherals, string setting)
         {
             int dot = setting.IndexOf('.');
             int equals = setting.IndexOf('=');
