@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NationalInstruments.GalriBex.ClipWizardApp.Models;
 using NationalInstruments.GalriBex.PeripheralLib.Example;
+using NationalInstruments.GalriBex.PeripheralLib.ViewModels;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +24,17 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Tests
         public static T Named<T>(this IEnumerable<IPeripheral> peripherals, string name)
         {
             return (T)peripherals.Single(peripheral => peripheral.Name == name);
+        }
+
+        /// <summary>
+        /// Selects pinPrefix + 0 on the first selector, pinPrefix + 1 on the second, and so on.
+        /// </summary>
+        public static void SelectInOrder(string pinPrefix, params PinSelectorViewModel[] selectors)
+        {
+            for (int i = 0; i < selectors.Length; i++)
+            {
+                selectors[i].SelectedPin = pinPrefix + i;
+            }
         }
 
         /// <summary>

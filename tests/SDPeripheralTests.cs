@@ -13,15 +13,10 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Tests
         private static SDPeripheral SlotWithAllPins(out ITarget target)
         {
             var slot = On("Myvi", out target).Named<SDPeripheral>("SDIO1");
-            var selectors = new[]
-            {
+            SelectInOrder(
+                "DIO_0",
                 slot.BPPinSelectorViewModel, slot.CDPinSelectorViewModel, slot.ClockPinSelectorViewModel, slot.WPPinSelectorViewModel, slot.LedPinSelectorViewModel,
-                slot.CmdPinSelectorViewModel, slot.Data0PinSelectorViewModel, slot.Data1PinSelectorViewModel, slot.Data2PinSelectorViewModel, slot.Data3PinSelectorViewModel
-            };
-            for (int i = 0; i < selectors.Length; i++)
-            {
-                selectors[i].SelectedPin = "DIO_0" + i;
-            }
+                slot.CmdPinSelectorViewModel, slot.Data0PinSelectorViewModel, slot.Data1PinSelectorViewModel, slot.Data2PinSelectorViewModel, slot.Data3PinSelectorViewModel);
 
             return slot;
         }

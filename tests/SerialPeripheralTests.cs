@@ -20,15 +20,10 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Tests
         private static SerialPeripheral PortWithAllPins(string name, out ITarget target)
         {
             var port = On("Tecate", out target).Named<SerialPeripheral>(name);
-            var selectors = new[]
-            {
+            SelectInOrder(
+                "DIO_1",
                 port.TXPinViewModel, port.RXPinViewModel, port.CTSPinViewModel, port.RTSPinViewModel, port.DTRPinViewModel,
-                port.DSRPinViewModel, port.RingIndicatorPinViewModel, port.DCDPinViewModel, port.RS485TXEnablePinViewModel, port.RS485RXEnablePinViewModel
-            };
-            for (int i = 0; i < selectors.Length; i++)
-            {
-                selectors[i].SelectedPin = "DIO_1" + i;
-            }
+                port.DSRPinViewModel, port.RingIndicatorPinViewModel, port.DCDPinViewModel, port.RS485TXEnablePinViewModel, port.RS485RXEnablePinViewModel);
 
             port.Enabled = true;
             return port;
