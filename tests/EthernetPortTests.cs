@@ -65,6 +65,9 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Tests
                 port.GenerateVHDL(target, 1.0));
             Assert.Equal(new[] { "DIO_33", "DIO_34" }, port.PinConstraints.Skip(Reserved.Length + 36).Select(constraint => constraint.Name.Value));
             Assert.Equal("Eth2", PinBag.Instance.GetPin("DIO_34").Owner.Value);
+
+            port.Name = "EthA";
+            Assert.Equal(Enumerable.Repeat("EthA", Reserved.Length + 2), port.PinConstraints.Where(constraint => constraint.Owner.IsSet).Select(constraint => constraint.Owner.Value));
         }
 
         [Fact]

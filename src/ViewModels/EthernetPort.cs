@@ -139,6 +139,10 @@ namespace NationalInstruments.GalriBex.PeripheralLib.ViewModels
             set
             {
                 this.Model.Name = value;
+
+                // The reserved constraints carry the owner's name, so they are built again on
+                // next access.
+                this.defaultPinConstraints = null;
             }
         }
 
@@ -223,8 +227,8 @@ namespace NationalInstruments.GalriBex.PeripheralLib.ViewModels
         {
             get
             {
-                // The list is built once and cached. Owners are taken from Name at first access,
-                // so a later rename does not reach these constraints.
+                // The list is built on first access and cached until the next rename, so its
+                // owners always carry the current Name.
                 return this.defaultPinConstraints ?? (this.defaultPinConstraints = this.InitializePinConstraints());
             }
         }
