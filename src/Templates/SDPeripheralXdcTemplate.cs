@@ -73,7 +73,7 @@ namespace NationalInstruments.GalriBex.PeripheralLib.Templates
             
             #line default
             #line hidden
-            this.Write(" }\r\nset_input_delay -clock SDIO1Clk -clock_fall -max 21.505 [get_ports $SDIO1_Data0Pin]       \r\nset_input_delay -clock SDIO1Clk -clock_fall -min 0 [get_ports $SDIO1_Data0Pin]\r\nset_output_delay -clock SDIO1Clk -max 8.263 [get_ports $SDIO1_Data0Pin]      \r\nset_output_delay -clock SDIO1Clk -min -7.001 [get_ports $SDIO1_Data0Pin] \r\n");
+            this.Write(" }\r\nset_input_delay -clock SDIO1Clk -clock_fall -max 21.505 [get_ports $SDIO1_Data0Pin]       \r\nset_input_delay -clock SDIO1Clk -clock_fall -min 0 [get_ports $SDIO1_Data0Pin]\r\nset_output_delay -clock SDIO1Clk -max 8.236 [get_ports $SDIO1_Data0Pin]      \r\nset_output_delay -clock SDIO1Clk -min -7.001 [get_ports $SDIO1_Data0Pin] \r\n");
             
             #line 63 "Templates/SDPeripheralXdcTemplate.tt"
  } 
